@@ -20,12 +20,13 @@ public class JobTests {
 
 	[Fact]
 	public void DetailsLoaderAppliesSavedTuningOrDefaults () {
-		foreach (var (key, value) in new[] { ("FrontCamber", 2f), ("BackCamber", 3f), ("FrontHeight", 0.3f), ("FrontOffset", 0.5f), ("BackOffset", 0.25f), ("SteerAngle", 30f) })
+		foreach (var (key, value) in new[] { ("FrontCamber", 2f), ("BackCamber", 3f), ("FrontHeight", 0.3f), ("BackHeight", 0.4f), ("FrontOffset", 0.5f), ("BackOffset", 0.25f), ("SteerAngle", 30f) })
 			PlayerPrefs.SetFloat ("Saved_" + key, value);
 		var wheels = Tuned ("Saved", out var saved);
 		Assert.Equal (new[] { -2f, -2, -3, -3 }, wheels.Select (w => w.camber));
 		Assert.Equal (new[] { -49f, 51, -24, 26 }, wheels.Select (w => w.transform.localPosition.x));
-		Assert.All (wheels, w => Assert.Equal ((0.6f, 2f, 3f), (w.wheelCollider.suspensionDistance, w.transform.localPosition.y, w.transform.localPosition.z)));
+		Assert.Equal (new[] { 0.6f, 0.6f, 0.8f, 0.8f }, wheels.Select (w => w.wheelCollider.suspensionDistance));
+		Assert.All (wheels, w => Assert.Equal ((2f, 3f), (w.transform.localPosition.y, w.transform.localPosition.z)));
 		Assert.Equal (30, saved.steerAngle);
 
 		Assert.All (Tuned ("Unsaved", out saved), w => Assert.Equal ((0f, 0.1f, 1f), (w.camber, w.wheelCollider.suspensionDistance, w.transform.localPosition.x)));
@@ -84,6 +85,6 @@ public class JobTests {
 		var steps = "";
 		for (var i = 0; i < 5 && cycle.MoveNext (); i++)
 			steps += (light.Green.activeSelf ? "G" : "") + (light.Yellow.activeSelf ? "Y" : "") + (light.Red.activeSelf ? "R" : "") + ((WaitForSeconds) cycle.Current).seconds + " ";
-		Assert.Equal ("GY30 Y4 R30 G30 Y4 ", steps);
+		Assert.Equal ("G30 Y4 R30 G30 Y4 ", steps);
 	}
 }

@@ -22,8 +22,8 @@ public class DetailsLoader : MonoBehaviour {
 		// key gives 0.1.
 		CarController.FrontLeftWheelCollider.wheelCollider.suspensionDistance = Mathf.Clamp (PlayerPrefs.GetFloat (CarName + "_FrontHeight") * 2, 0.1f, 1f);
 		CarController.FrontRightWheelCollider.wheelCollider.suspensionDistance = Mathf.Clamp (PlayerPrefs.GetFloat (CarName + "_FrontHeight") * 2, 0.1f, 1f);
-		CarController.RearLeftWheelCollider.wheelCollider.suspensionDistance = Mathf.Clamp (PlayerPrefs.GetFloat (CarName + "_FrontHeight") * 2, 0.1f, 1f);
-		CarController.RearRightWheelCollider.wheelCollider.suspensionDistance = Mathf.Clamp (PlayerPrefs.GetFloat (CarName + "_FrontHeight") * 2, 0.1f, 1f);
+		CarController.RearLeftWheelCollider.wheelCollider.suspensionDistance = Mathf.Clamp (PlayerPrefs.GetFloat (CarName + "_BackHeight") * 2, 0.1f, 1f);
+		CarController.RearRightWheelCollider.wheelCollider.suspensionDistance = Mathf.Clamp (PlayerPrefs.GetFloat (CarName + "_BackHeight") * 2, 0.1f, 1f);
 
 		// Offset adds to the current x, left wheels negative and right positive; a saved 0.01
 		// shifts each side out 1 unit.

@@ -11,7 +11,7 @@ public class TrafficLightRealistic : MonoBehaviour
 	/// Unity runs this Start as a coroutine, so yields pause the cycle without blocking frames.
 	/// </summary>
 	public virtual IEnumerator Start ()
-	{	Yellow.gameObject.SetActive (true);
+	{	Yellow.gameObject.SetActive (false);
 		while (true)
 		{	Green.gameObject.SetActive (true);
 			Red.gameObject.SetActive (false);
