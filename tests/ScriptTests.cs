@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 // PlayerPrefs is shared, so each car saves under a name or number of its own.
-public class JobTests {
+public class ScriptTests {
 
 	static RCC_CarControllerV3 Car (out GameObject car) => (car = new GameObject ()).AddComponent<RCC_CarControllerV3> ();
 
